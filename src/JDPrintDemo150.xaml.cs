@@ -1,0 +1,167 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.Linq;
+using System.Printing;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using System.Windows.Media.Imaging;
+
+namespace DalnoRio
+{
+    /// <summary>
+    /// JDPrintDemo150.xaml 的交互逻辑
+    /// </summary>
+    public partial class JDPrintDemo150 : Window
+    {
+        private int checkflag;
+
+        private DataTable dt;
+        public JDPrintDemo150(DataTable dtOrder, int checkImage)
+        {
+            InitializeComponent();
+
+            dt = dtOrder;
+
+            checkflag = checkImage;
+
+            print();
+        }
+        private void print()
+        {
+
+
+            txt_shiptoname.Text = Convert.ToString(dt.Rows[0]["ReceiverName"] ?? "");
+            txt_shiptoname_Copy.Text = Convert.ToString(dt.Rows[0]["ReceiverName"] ?? "");
+
+            txt_province.Text = Convert.ToString(dt.Rows[0]["Province"] ?? "") + Convert.ToString(dt.Rows[0]["City"] ?? "") + Convert.ToString(dt.Rows[0]["District"] ?? "");
+            txt_shiptoaddr.Text = Convert.ToString(dt.Rows[0]["ReceiverAddress"] ?? ""); ;
+            if (txt_shiptoaddr.Text.Contains(txt_province.Text))
+            {
+                txt_shiptoaddr.Text = txt_shiptoaddr.Text.Replace(txt_province.Text, "");
+            }
+            if (checkflag == 28)
+            {
+                imslogo.Source = new BitmapImage(new Uri(@"\Resources\Image\demo_selvavio_logo.jpg", UriKind.RelativeOrAbsolute));
+            }
+
+            txt_shiptophone.Text = Convert.ToString(dt.Rows[0]["ReceiverPhone"] ?? "");
+            txt_shiptophone2.Text = Convert.ToString(dt.Rows[0]["ReceiverPhone"] ?? "");
+
+            txt_shiptophone_Copy.Text = Convert.ToString(dt.Rows[0]["ReceiverPhone"] ?? "");
+            txt_shiptophone2_Copy.Text = Convert.ToString(dt.Rows[0]["ReceiverPhone"] ?? "");
+
+
+            txt_shiptoname.Text = Convert.ToString(dt.Rows[0]["ReceiverName"] ?? "");
+
+            txt_datenow.Text = DateTime.Now.ToString("yyyy-MM-dd");
+            txt_datenow2.Text = DateTime.Now.ToString("yyyy-MM-dd");
+
+            var arrys = dt.Rows[0]["DealerShopName"].ToString().Split(';');
+
+            txt_sendname.Text = Convert.ToString(arrys[3] ?? "");
+            txt_sendphone.Text = Convert.ToString(arrys[1] ?? "");
+            txtSendadd.Text = Convert.ToString(arrys[2] ?? "");
+
+
+            txt_ordercode.Text = "商家订单号：" + Convert.ToString(dt.Rows[0]["OutstoreCode"] ?? "");
+
+            txt_logisticsNumber.Text = "订单号：" + Convert.ToString(dt.Rows[0]["OutstoreCode"] ?? "");
+
+
+
+            txt_sourcetSortCenterName.Text = Convert.ToString(dt.Rows[0]["SourcetSortCenterName"] ?? "");
+            txt_targetSortCenterName.Text = Convert.ToString(dt.Rows[0]["TargetSortCenterName"] ?? "");
+            txt_originalCrossCodeANDTabletrolleyCode.Text = Convert.ToString(dt.Rows[0]["OriginalCrossCode"] ?? "") + "-"
+                + Convert.ToString(dt.Rows[0]["OriginalTabletrolleyCode"] ?? "");
+            txt_destinationCrossCodeANDTabletrolleyCode.Text = Convert.ToString(dt.Rows[0]["DestinationCrossCode"] ?? "") + "-"
+                + Convert.ToString(dt.Rows[0]["DestinationTabletrolleyCode"] ?? "");
+            txt_siteName.Text = Convert.ToString(dt.Rows[0]["SiteName"] ?? "");
+            txt_road.Text = Convert.ToString(dt.Rows[0]["Road"] ?? "");
+
+
+
+
+
+
+
+
+            //生成条码1
+
+            ZXing.Common.EncodingOptions options = null;
+
+            int x = 0;
+
+            x = (int)this.image.Width;
+
+            options = new ZXing.Common.EncodingOptions { Width = x, Height = (int)this.image.Height };
+            //创建条码写入对象
+            var writer = new ZXing.BarcodeWriter();
+            //设置条码生成类型
+            writer.Format = ZXing.BarcodeFormat.CODE_128;
+
+            writer.Options = options;
+
+
+
+            //生成条码类型
+            BitmapSource source = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
+
+                    writer.Write(Convert.ToString((dt.Rows[0]["LogisticsNumber"]) + "-1-1-")).GetHbitmap(), IntPtr.Zero,
+
+                    Int32Rect.Empty,
+
+                    BitmapSizeOptions.FromEmptyOptions());
+            image.Source = source;
+
+
+
+            options = new ZXing.Common.EncodingOptions { Width = (int)this.image1.Width, Height = (int)this.image1.Height };
+            //创建条码写入对象
+            var writer1 = new ZXing.BarcodeWriter();
+            //设置条码生成类型
+            writer1.Format = ZXing.BarcodeFormat.CODE_128;
+
+            writer1.Options = options;
+
+            BitmapSource result = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
+
+                    writer1.Write(Convert.ToString(dt.Rows[0]["LogisticsNumber"] ?? "")).GetHbitmap(), IntPtr.Zero,
+
+                    Int32Rect.Empty,
+
+                    BitmapSizeOptions.FromEmptyOptions());
+            image1.Source = result;
+
+            PrintDialog pDialog = new PrintDialog();
+
+
+            System.Drawing.Printing.PrintDocument pd = new System.Drawing.Printing.PrintDocument();
+            //默认打印机
+            string sDefault = pd.PrinterSettings.PrinterName;
+
+            PrintQueue queue = new LocalPrintServer().GetPrintQueues().FirstOrDefault(p => p.Name == sDefault);
+            pDialog.PrintQueue = queue;
+
+            System.Drawing.Printing.PrinterSettings aa = new System.Drawing.Printing.PrinterSettings();
+            pDialog.PrintTicket.PageOrientation = PageOrientation.Portrait;
+            PageMediaSize A4 = new PageMediaSize(378, 575);
+            pDialog.PrintTicket.PageMediaSize = A4;
+            System.Windows.Size size = new System.Windows.Size(380, 575);
+
+
+            printArea.Measure(size);
+            printArea.Arrange(new Rect(1, 1,
+            size.Width, size.Height));
+
+
+
+            pDialog.PrintVisual(printArea, "测试");
+
+
+
+        }
+
+    }
+}
