@@ -275,7 +275,7 @@ namespace DalnoRio
                     codeType11.SelectedIndex = 1;
                     break;
                 case "2":
-                    codeType11.SelectedIndex = 3;
+                    codeType11.SelectedIndex = 2;
                     break;
             }
         }
@@ -1801,7 +1801,7 @@ namespace DalnoRio
 
         private void Button_Click(object sender, RoutedEventArgs e)
         {
-            string url1 = "https://files.example/labels/sample.pdf";
+            string url1 = System.Configuration.ConfigurationSettings.AppSettings["testPrintPdfUrl"];
             pdfPrint(url1);
         }
 

@@ -85,7 +85,7 @@ namespace DalnoRio
             };
             BarcodeWriter wr = new BarcodeWriter();
             //CODE128、CODE93、CODE39、ITF
-            wr.Format = BarcodeFormat.CODE128;
+            wr.Format = BarcodeFormat.CODE_128;
             wr.Options = options;
             BitmapSource bmpSource = Imaging.CreateBitmapSourceFromHBitmap(wr.Write(Convert.ToString(ds.Tables[0].Rows[0]["LogisticsNumber"]) == null ? "" : Convert.ToString(ds.Tables[0].Rows[0]["LogisticsNumber"])).GetHbitmap(), IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
             img_barcode.Source = bmpSource;
