@@ -3,6 +3,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
+using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Linq;
 using DalnoRio.helper;
@@ -135,13 +136,13 @@ namespace DalnoRio.Tests
         }
 
         [Fact]
-        public void ExportQueryGivesPdfForKnownNumberAndFForUnknown()
+        public async Task ExportQueryGivesPdfForKnownNumberAndFForUnknown()
         {
             XmlDocument xml = new XmlDocument();
             xml.LoadXml(httClient.ExportClient(baseUrl + "/export/getOrderPrintPdf", "73100000000001", "logistics_number"));
 
             Assert.Equal("T", xml.SelectSingleNode("Message/Result").InnerText);
-            string pdf = new HttpClient().GetStringAsync(xml.SelectSingleNode("Message/Pdf").InnerText).Result;
+            string pdf = await new HttpClient().GetStringAsync(xml.SelectSingleNode("Message/Pdf").InnerText);
             Assert.StartsWith("%PDF", pdf);
 
             xml.LoadXml(httClient.ExportClient(baseUrl + "/export/getOrderPrintPdf", "NO0000000000", "logistics_number"));
