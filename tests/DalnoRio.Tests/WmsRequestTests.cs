@@ -78,17 +78,18 @@ namespace DalnoRio.Tests
             return xmlDoc.Declaration.ToString() + xmlDoc.ToString();
         }
 
-        private XmlDocument getWmsOutstore(string codeNumber, string codeType)
+        //以 MainWindow 的方式发 XML 请求, 并按 MainWindow 的方式读入应答
+        private XmlDocument modeClient(string path, string codeNumber, string codeType)
         {
             XmlDocument xml = new XmlDocument();
-            xml.LoadXml(httClient.ModeClient(baseUrl + "/wms/getWmsOutstore", getlogistNumberXml(codeNumber, codeType)));
+            xml.LoadXml(httClient.ModeClient(baseUrl + path, getlogistNumberXml(codeNumber, codeType)));
             return xml;
         }
 
         [Fact]
         public void WaybillQueryReturnsEachOrderWithItsItems()
         {
-            XmlDocument xml = getWmsOutstore("73100000000001,SF1400000000003", "运单号");
+            XmlDocument xml = modeClient("/wms/getWmsOutstore", "73100000000001,SF1400000000003", "运单号");
 
             Assert.Equal("true", xml.SelectSingleNode("wmsOutstoreLogisResponse/success").InnerText);
             XmlNodeList orders = xml.SelectNodes("wmsOutstoreLogisResponse/wmsoutstores/wmsoutstore");
@@ -107,7 +108,7 @@ namespace DalnoRio.Tests
         [Fact]
         public void OrderCodeQueryReturnsThatOrder()
         {
-            XmlDocument xml = getWmsOutstore("CK2026120002", "订单号");
+            XmlDocument xml = modeClient("/wms/getWmsOutstore", "CK2026120002", "订单号");
 
             XmlNode order = xml.SelectSingleNode("wmsOutstoreLogisResponse/wmsoutstores/wmsoutstore");
             Assert.Equal("YT8800000000002", order["LogisticsNumber"].InnerText);
@@ -118,7 +119,7 @@ namespace DalnoRio.Tests
         [Fact]
         public void UnknownNumberAnswersFalseWithRemark()
         {
-            XmlDocument xml = getWmsOutstore("NO0000000000", "运单号");
+            XmlDocument xml = modeClient("/wms/getWmsOutstore", "NO0000000000", "运单号");
 
             Assert.Equal("false", xml.SelectSingleNode("wmsOutstoreLogisResponse/success").InnerText);
             Assert.Contains("NO0000000000", xml.SelectSingleNode("wmsOutstoreLogisResponse/remark").InnerText);
@@ -127,8 +128,7 @@ namespace DalnoRio.Tests
         [Fact]
         public void TotalWaybillQueryReturnsItsOrderCodes()
         {
-            XmlDocument xml = new XmlDocument();
-            xml.LoadXml(httClient.ModeClient(baseUrl + "/wms/getTotalCodeData", getlogistNumberXml("ZYD2026120001", "总运单号")));
+            XmlDocument xml = modeClient("/wms/getTotalCodeData", "ZYD2026120001", "总运单号");
 
             Assert.Equal("true", xml.SelectSingleNode("logisticsResponse/success").InnerText);
             Assert.Equal(new[] { "CK2026120001", "CK2026120002" },
