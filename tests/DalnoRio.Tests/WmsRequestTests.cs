@@ -3,6 +3,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using System.Xml;
 using System.Xml.Linq;
@@ -136,16 +137,19 @@ namespace DalnoRio.Tests
         }
 
         [Fact]
-        public async Task ExportQueryGivesPdfForKnownNumberAndFForUnknown()
+        public async Task ExportBatchGivesOnePdfPagePerWaybillAndFForUnknown()
         {
             XmlDocument xml = new XmlDocument();
-            xml.LoadXml(httClient.ExportClient(baseUrl + "/export/getOrderPrintPdf", "73100000000001", "logistics_number"));
+            xml.LoadXml(httClient.ExportClient(baseUrl + "/export/getOrderPrintPdf", "73100000000001,SF1400000000003", "logistics_number"));
 
             Assert.Equal("T", xml.SelectSingleNode("Message/Result").InnerText);
             string pdf = await new HttpClient().GetStringAsync(xml.SelectSingleNode("Message/Pdf").InnerText);
             Assert.StartsWith("%PDF", pdf);
+            Assert.Equal(2, Regex.Matches(pdf, @"/Type /Page\b").Count);
+            Assert.Contains("(73100000000001) Tj", pdf);
+            Assert.True(pdf.IndexOf("(73100000000001) Tj") < pdf.IndexOf("(SF1400000000003) Tj"));
 
-            xml.LoadXml(httClient.ExportClient(baseUrl + "/export/getOrderPrintPdf", "NO0000000000", "logistics_number"));
+            xml.LoadXml(httClient.ExportClient(baseUrl + "/export/getOrderPrintPdf", "73100000000001,NO0000000000", "logistics_number"));
             Assert.Equal("F", xml.SelectSingleNode("Message/Result").InnerText);
             Assert.Contains("NO0000000000", xml.SelectSingleNode("Message/ResultMsg").InnerText);
         }
