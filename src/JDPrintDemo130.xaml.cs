@@ -7,6 +7,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
+using DalnoRio.helper;
 
 namespace DalnoRio
 {
@@ -105,13 +106,7 @@ namespace DalnoRio
 
             img.SetResolution((int)this.image.Width * 500, (int)this.image.Height * 500);
 
-            BitmapSource source = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
-
-                    img.GetHbitmap(), IntPtr.Zero,
-
-                    Int32Rect.Empty,
-
-                    BitmapSizeOptions.FromEmptyOptions());
+            BitmapSource source = BitmapHelper.ToBitmapSource(img);
             image.Source = source;
 
 
@@ -130,13 +125,7 @@ namespace DalnoRio
             img1.SetResolution((int)this.image1.Width * 500, (int)this.image1.Height * 500);
 
 
-            BitmapSource result = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
-
-                    img1.GetHbitmap(), IntPtr.Zero,
-
-                    Int32Rect.Empty,
-
-                    BitmapSizeOptions.FromEmptyOptions());
+            BitmapSource result = BitmapHelper.ToBitmapSource(img1);
             image1.Source = result;
 
             PrintDialog pDialog = new PrintDialog();

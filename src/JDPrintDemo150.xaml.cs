@@ -7,6 +7,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
+using DalnoRio.helper;
 
 namespace DalnoRio
 {
@@ -106,13 +107,7 @@ namespace DalnoRio
 
 
             //生成条码类型
-            BitmapSource source = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
-
-                    writer.Write(Convert.ToString((dt.Rows[0]["LogisticsNumber"]) + "-1-1-")).GetHbitmap(), IntPtr.Zero,
-
-                    Int32Rect.Empty,
-
-                    BitmapSizeOptions.FromEmptyOptions());
+            BitmapSource source = BitmapHelper.ToBitmapSource(writer.Write(Convert.ToString((dt.Rows[0]["LogisticsNumber"]) + "-1-1-")));
             image.Source = source;
 
 
@@ -125,13 +120,7 @@ namespace DalnoRio
 
             writer1.Options = options;
 
-            BitmapSource result = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(
-
-                    writer1.Write(Convert.ToString(dt.Rows[0]["LogisticsNumber"] ?? "")).GetHbitmap(), IntPtr.Zero,
-
-                    Int32Rect.Empty,
-
-                    BitmapSizeOptions.FromEmptyOptions());
+            BitmapSource result = BitmapHelper.ToBitmapSource(writer1.Write(Convert.ToString(dt.Rows[0]["LogisticsNumber"] ?? "")));
             image1.Source = result;
 
             PrintDialog pDialog = new PrintDialog();

@@ -11,6 +11,7 @@ using ZXing.Common;
 using ZXing.QrCode;
 using System.Printing;
 using System.Drawing.Printing;
+using DalnoRio.helper;
 
 namespace DalnoRio
 {
@@ -73,7 +74,7 @@ namespace DalnoRio
             txtSendadd.Text = System.Convert.ToString(strDealerShopName[2] ?? "");
             txtSendadd_2.Text = System.Convert.ToString(strDealerShopName[2] ?? "");
             txtSendOut.Text = System.Convert.ToString(strDealerShopName[3] ?? "");
-            if (Convert.ToInt16(dt.Rows[0]["OrderType"] ?? "") == 2 && checkimg != 3)
+            if (Convert.ToString(dt.Rows[0]["OrderType"]) == "2" && checkimg != 3)
             {
                 this.txt_douyiinsaletype.Visibility = Visibility.Visible;
             }
@@ -93,11 +94,8 @@ namespace DalnoRio
             BarcodeWriter writer_code = new BarcodeWriter();
             writer_code.Format = BarcodeFormat.CODE_128;//CODE_128是条形码
             writer_code.Options = options;
-            BitmapSource bitmapSource_code = Imaging.CreateBitmapSourceFromHBitmap(
-                            writer_code.Write(Convert.ToString(dt.Rows[0]["LogisticsNumber"] ?? "")).GetHbitmap(),
-                            IntPtr.Zero,
-                            Int32Rect.Empty,
-                            BitmapSizeOptions.FromEmptyOptions());
+            BitmapSource bitmapSource_code = BitmapHelper.ToBitmapSource(
+                            writer_code.Write(Convert.ToString(dt.Rows[0]["LogisticsNumber"] ?? "")));
 
             this.image.Source = bitmapSource_code;
 
@@ -106,11 +104,8 @@ namespace DalnoRio
             BarcodeWriter writer_code2 = new BarcodeWriter();
             writer_code2.Format = BarcodeFormat.CODE_128;//CODE_128是条形码
             writer_code2.Options = options;
-            BitmapSource bitmapSource_code2 = Imaging.CreateBitmapSourceFromHBitmap(
-                            writer_code2.Write(Convert.ToString(dt.Rows[0]["LogisticsNumber"] ?? "")).GetHbitmap(),
-                            IntPtr.Zero,
-                            Int32Rect.Empty,
-                            BitmapSizeOptions.FromEmptyOptions());
+            BitmapSource bitmapSource_code2 = BitmapHelper.ToBitmapSource(
+                            writer_code2.Write(Convert.ToString(dt.Rows[0]["LogisticsNumber"] ?? "")));
 
             this.image2.Source = bitmapSource_code2;
             

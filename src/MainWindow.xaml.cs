@@ -13,6 +13,7 @@ using System.Printing;
 using System.Drawing.Printing;
 using ZXing.Common;
 using ZXing;
+using DalnoRio.helper;
 
 namespace DalnoRio
 {
@@ -154,7 +155,7 @@ namespace DalnoRio
             barcodeWriter.Options = options;
             var result = barcodeWriter.Write(Convert.ToString(this.ds.Tables[0].Rows[0]["LogisticsNumber"]));
             result.SetResolution((int)this.image2.Width * 200, (int)this.image2.Height * 200);
-            BitmapSource bitmapSource1 = Imaging.CreateBitmapSourceFromHBitmap(result.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            BitmapSource bitmapSource1 = BitmapHelper.ToBitmapSource(result);
             this.image.Source = bitmapSource1;
             this.image.Stretch = System.Windows.Media.Stretch.Fill;
 
@@ -177,7 +178,7 @@ namespace DalnoRio
             var result2 = barcodeWriter2.Write(Convert.ToString(this.ds.Tables[0].Rows[0]["LogisticsNumber"]));
             result2.SetResolution((int)this.image2.Width * 200, (int)this.image2.Height * 200);
             this.image.Stretch = System.Windows.Media.Stretch.Fill;
-            BitmapSource bitmapSource2 = Imaging.CreateBitmapSourceFromHBitmap(result2.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            BitmapSource bitmapSource2 = BitmapHelper.ToBitmapSource(result2);
             this.image2.Source = bitmapSource2;
 
 
@@ -189,7 +190,7 @@ namespace DalnoRio
 
             var barcodeWriter3 = new ZXing.BarcodeWriter();
             var result3 = barcodeWriter3.Write(matrix);
-            BitmapSource bitmapSource3 = Imaging.CreateBitmapSourceFromHBitmap(result3.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            BitmapSource bitmapSource3 = BitmapHelper.ToBitmapSource(result3);
             this.imgBarCode.Source = bitmapSource3;
 
             PrintDialog PrintDialog = new PrintDialog();

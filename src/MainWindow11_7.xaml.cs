@@ -11,6 +11,7 @@ using ZXing.Common;
 using ZXing.QrCode;
 using System.Printing;
 using System.Drawing.Printing;
+using DalnoRio.helper;
 
 namespace DalnoRio
 {
@@ -106,7 +107,7 @@ namespace DalnoRio
                 this.imgLogo2.Visibility = Visibility.Hidden;
                 txt_QuasiTransportLogisticsNumber.Text = System.Convert.ToString(dt.Rows[0]["QuasiTransportLogisticsNumber"] ?? "");
             }
-            if (Convert.ToInt16(dt.Rows[0]["OrderType"] ?? "") == 2 && checkimg != 3)
+            if (Convert.ToString(dt.Rows[0]["OrderType"]) == "2" && checkimg != 3)
             {
                 this.txt_douyingsaleType.Visibility = Visibility.Visible;
             }
@@ -135,11 +136,8 @@ namespace DalnoRio
             BarcodeWriter writer_code = new BarcodeWriter();
             writer_code.Format = BarcodeFormat.CODE_128;//CODE_128是条形码
             writer_code.Options = options;
-            BitmapSource bitmapSource_code = Imaging.CreateBitmapSourceFromHBitmap(
-                            writer_code.Write(Convert.ToString(dt.Rows[0]["LogisticsNumber"] ?? "")).GetHbitmap(),
-                            IntPtr.Zero,
-                            Int32Rect.Empty,
-                            BitmapSizeOptions.FromEmptyOptions());
+            BitmapSource bitmapSource_code = BitmapHelper.ToBitmapSource(
+                            writer_code.Write(Convert.ToString(dt.Rows[0]["LogisticsNumber"] ?? "")));
 
             this.image.Source = bitmapSource_code;
 
@@ -148,11 +146,8 @@ namespace DalnoRio
             BarcodeWriter writer_code2 = new BarcodeWriter();
             writer_code2.Format = BarcodeFormat.CODE_128;//CODE_128是条形码
             writer_code2.Options = options;
-            BitmapSource bitmapSource_code2 = Imaging.CreateBitmapSourceFromHBitmap(
-                            writer_code2.Write(Convert.ToString(dt.Rows[0]["LogisticsNumber"] ?? "")).GetHbitmap(),
-                            IntPtr.Zero,
-                            Int32Rect.Empty,
-                            BitmapSizeOptions.FromEmptyOptions());
+            BitmapSource bitmapSource_code2 = BitmapHelper.ToBitmapSource(
+                            writer_code2.Write(Convert.ToString(dt.Rows[0]["LogisticsNumber"] ?? "")));
 
             this.image2.Source = bitmapSource_code2;
 

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Printing;
 using System.Windows;
 using System.Windows.Controls;
+using DalnoRio.helper;
 
 namespace DalnoRio
 {
@@ -63,8 +64,7 @@ namespace DalnoRio
             barcodeWriter.Options = options;
             var bmp = barcodeWriter.Write(Convert.ToString(dt.Rows[0]["LogisticsNumber"] ?? ""));//生成条形码图片
 
-            var source = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(bmp.GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty,
-                        System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+            var source = BitmapHelper.ToBitmapSource(bmp);
 
             this.image.Source = source;
 
@@ -79,8 +79,7 @@ namespace DalnoRio
             barcodeWriter2.Options = options;
             var bmp2 = barcodeWriter2.Write(Convert.ToString(dt.Rows[0]["LogisticsNumber"] ?? ""));//再生成一份条码
 
-            var source2 = System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(bmp2.GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty,
-                        System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+            var source2 = BitmapHelper.ToBitmapSource(bmp2);
 
             this.image2.Source = source2;
 

@@ -14,6 +14,7 @@ using System.Drawing;
 using Rectangle = System.Windows.Shapes.Rectangle;
 using ZXing;
 using ZXing.Common;
+using DalnoRio.helper;
 
 namespace DalnoRio
 {
@@ -69,7 +70,7 @@ namespace DalnoRio
                 txt_QuasiTransportLogisticsNumber.Text = Convert.ToString(dt.Rows[0]["QuasiTransportLogisticsNumber"] ?? "");
             }
 
-            if (Convert.ToInt16(dt.Rows[0]["OrderType"] ?? "") == 2)
+            if (Convert.ToString(dt.Rows[0]["OrderType"]) == "2")
             {
                 if (checkimg != 3)
                 {
@@ -110,8 +111,7 @@ namespace DalnoRio
             barcodeWriter.Options = options;
             var bmp2 = barcodeWriter.Write(Convert.ToString(dt.Rows[0]["LogisticsNumber"] ?? ""));//生成条形码图片
             bmp2.SetResolution((float)((int)this.image.Width*200), (float)((int)this.image.Height*200));
-            BitmapSource source = Imaging.CreateBitmapSourceFromHBitmap(bmp2.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty,
-                           BitmapSizeOptions.FromEmptyOptions());
+            BitmapSource source = BitmapHelper.ToBitmapSource(bmp2);
              
             this.image.Source = source;
             this.image.Stretch = Stretch.Fill;
@@ -128,8 +128,7 @@ namespace DalnoRio
             barcodeWriter2.Options = options;
             var bmp1 = barcodeWriter2.Write(Convert.ToString(dt.Rows[0]["LogisticsNumber"] ?? ""));//再生成一份条码
             bmp1.SetResolution((float)((int)this.image2.Width * 200), (float)((int)this.image2.Height * 200));
-            BitmapSource source2 = Imaging.CreateBitmapSourceFromHBitmap(bmp1.GetHbitmap(), IntPtr.Zero, Int32Rect.Empty,
-                           BitmapSizeOptions.FromEmptyOptions());
+            BitmapSource source2 = BitmapHelper.ToBitmapSource(bmp1);
              
             this.image2.Source = source2;
             this.image2.Stretch = Stretch.Fill;

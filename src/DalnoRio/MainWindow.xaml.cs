@@ -442,7 +442,7 @@ namespace DalnoRio
                         bool flag = false;
                         if (needSfUrl)
                         {
-                            string sfurl = Convert.ToString(ds1.Tables[0].Rows[0]["LogisticsFaceUrl"] == null ? "" : ds1.Tables[0].Rows[0]["LogisticsFaceUrl"]);
+                            string sfurl = Convert.ToString(dr["LogisticsFaceUrl"] == null ? "" : dr["LogisticsFaceUrl"]);
                             if (sfurl != null && sfurl != "")
                             {
                                 pdfPrint(sfurl);
@@ -534,7 +534,11 @@ namespace DalnoRio
             rtnXml = "";
             codexml = "";
 
-            if (!(bool)args.Cancelled)
+            if (args.Error != null)
+            {
+                System.Windows.MessageBox.Show("打印失败：" + args.Error.Message, "消息");
+            }
+            else if (!(bool)args.Cancelled)
             {
                 System.Windows.MessageBox.Show("打印操作完毕", "消息");
             }
@@ -559,8 +563,7 @@ namespace DalnoRio
                 DataTable dtf = new DataTable();
                 dtf.Columns.Add("falseResult");
                 DataRow dr = dtf.NewRow();
-                string logsticsnumber = doc.SelectSingleNode("logisticsResponse/remark").InnerText;
-                logsticslist.Add(logsticsnumber);
+                //未查到总运单时返回空集合,由调用方提示
                 return logsticslist;
             }
 
@@ -1809,28 +1812,28 @@ namespace DalnoRio
         {
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls12;
             HttpWebRequest req = (HttpWebRequest)WebRequest.Create(url);
-            HttpWebResponse response = (HttpWebResponse)req.GetResponse();
-            Stream result = response.GetResponseStream();
-
-            FileStream fileStream = new FileStream("1", FileMode.Create);  //创建本地文件写入流
-            byte[] bArr = new byte[1024];
-            int size = result.Read(bArr, 0, bArr.Length);
-            while (size > 0)
+            using (HttpWebResponse response = (HttpWebResponse)req.GetResponse())
+            using (Stream result = response.GetResponseStream())
+            using (FileStream fileStream = new FileStream("1", FileMode.Create))  //创建本地文件写入流
             {
-                fileStream.Write(bArr, 0, size);
-                size = result.Read(bArr, 0, bArr.Length);
-            }
+                byte[] bArr = new byte[1024];
+                int size = result.Read(bArr, 0, bArr.Length);
+                while (size > 0)
+                {
+                    fileStream.Write(bArr, 0, size);
+                    size = result.Read(bArr, 0, bArr.Length);
+                }
+                //写完后回到文件开头,再从流中载入PDF
+                fileStream.Seek(0, SeekOrigin.Begin);
 
-            PdfDocument PdfDocument = new PdfDocument();
-            //Load Pdf file from stream
-            PdfDocument.LoadFromStream(fileStream);
-            //Print Pdf document.
-            PdfDocument.Print();
-            //dispose;
-            PdfDocument.Dispose();
-            fileStream.Close();
-            result.Close();
-           
+                PdfDocument PdfDocument = new PdfDocument();
+                //Load Pdf file from stream
+                PdfDocument.LoadFromStream(fileStream);
+                //Print Pdf document.
+                PdfDocument.Print();
+                //dispose;
+                PdfDocument.Dispose();
+            }
 
             return true;
         }

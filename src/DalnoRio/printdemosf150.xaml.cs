@@ -10,6 +10,7 @@ using System.Printing;
 using System.Windows.Interop;
 using System.Windows.Media.Imaging;
 using System.Data;
+using DalnoRio.helper;
 
 namespace DalnoRio
 {
@@ -82,7 +83,7 @@ namespace DalnoRio
             //CODE128、CODE93、CODE39、ITF
             wr.Format = BarcodeFormat.CODE_128;
             wr.Options = options;
-            BitmapSource bmpSource = Imaging.CreateBitmapSourceFromHBitmap(wr.Write(Convert.ToString(ds.Tables[0].Rows[0]["LogisticsNumber"])==null ? "" : Convert.ToString(ds.Tables[0].Rows[0]["LogisticsNumber"])).GetHbitmap(), IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            BitmapSource bmpSource = BitmapHelper.ToBitmapSource(wr.Write(Convert.ToString(ds.Tables[0].Rows[0]["LogisticsNumber"])==null ? "" : Convert.ToString(ds.Tables[0].Rows[0]["LogisticsNumber"])));
             image.Source = bmpSource;
 
             //二维码
@@ -94,7 +95,7 @@ namespace DalnoRio
             }
             BitMatrix m = writer.encode(res, BarcodeFormat.QR_CODE, 150, 150);
             m = deleteWhite(m);
-            BitmapSource bmpSource2 = Imaging.CreateBitmapSourceFromHBitmap(new BarcodeWriter().Write(m).GetHbitmap(), IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            BitmapSource bmpSource2 = BitmapHelper.ToBitmapSource(new BarcodeWriter().Write(m));
             image_qr.Source = bmpSource2;
 
            

@@ -10,6 +10,7 @@ using System.Printing;
 using System.Windows.Interop;
 using System.Windows.Media.Imaging;
 using System.Data;
+using DalnoRio.helper;
 
 namespace DalnoRio
 {
@@ -31,7 +32,7 @@ namespace DalnoRio
         {
             // 第二栏数据
             string rname = Convert.ToString(ds.Tables[0].Rows[0]["ReceiverName"]) == null ? "" : Convert.ToString(ds.Tables[0].Rows[0]["ReceiverName"]);
-            string rname1 = rname.Substring(0, 1);
+            string rname1 = rname.Length > 0 ? rname.Substring(0, 1) : "";
             string rname2 = "";
             if (rname.Length>2)
             {
@@ -42,8 +43,8 @@ namespace DalnoRio
 
             txt_receiver_add.Text = Convert.ToString(ds.Tables[0].Rows[0]["ReceiverAddress"]) == null ? "" : Convert.ToString(ds.Tables[0].Rows[0]["ReceiverAddress"]);
             string phone = Convert.ToString(ds.Tables[0].Rows[0]["ReceiverPhone"]) == null ? "" : Convert.ToString(ds.Tables[0].Rows[0]["ReceiverPhone"]);
-            string phone1 = phone.Substring(0, 3);
-            string phone2 = phone.Substring(7, 4);
+            string phone1 = phone.Length >= 3 ? phone.Substring(0, 3) : phone;
+            string phone2 = phone.Length >= 11 ? phone.Substring(7, 4) : "";
             string phone3 = phone1 + "****" + phone2;
             txt_receiver_phone.Text = phone3;
 
@@ -87,7 +88,7 @@ namespace DalnoRio
             //CODE128、CODE93、CODE39、ITF
             wr.Format = BarcodeFormat.CODE_128;
             wr.Options = options;
-            BitmapSource bmpSource = Imaging.CreateBitmapSourceFromHBitmap(wr.Write(Convert.ToString(ds.Tables[0].Rows[0]["LogisticsNumber"]) == null ? "" : Convert.ToString(ds.Tables[0].Rows[0]["LogisticsNumber"])).GetHbitmap(), IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            BitmapSource bmpSource = BitmapHelper.ToBitmapSource(wr.Write(Convert.ToString(ds.Tables[0].Rows[0]["LogisticsNumber"]) == null ? "" : Convert.ToString(ds.Tables[0].Rows[0]["LogisticsNumber"])));
             img_barcode.Source = bmpSource;
 
             //二维码
@@ -99,7 +100,7 @@ namespace DalnoRio
             }
             BitMatrix m = writer.encode(res, BarcodeFormat.QR_CODE, 150, 150);
             m = deleteWhite(m);
-            BitmapSource bmpSource2 = Imaging.CreateBitmapSourceFromHBitmap(new BarcodeWriter().Write(m).GetHbitmap(), IntPtr.Zero, Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            BitmapSource bmpSource2 = BitmapHelper.ToBitmapSource(new BarcodeWriter().Write(m));
             qr_code.Source = bmpSource2;
 
             PrintDialog printDialog = new PrintDialog();

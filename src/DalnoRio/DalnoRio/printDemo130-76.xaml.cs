@@ -12,6 +12,7 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Interop;
 using System.Windows.Controls;
+using DalnoRio.helper;
 
 namespace DalnoRio
 {
@@ -92,7 +93,7 @@ namespace DalnoRio
             BarcodeWriter barcodeWriter = new BarcodeWriter();
             barcodeWriter.Format = ZXing.BarcodeFormat.CODE_128;
             barcodeWriter.Options = options;
-            BitmapSource newSource = Imaging.CreateBitmapSourceFromHBitmap(barcodeWriter.Write(Convert.ToString(dt.Rows[0]["LogisticsNumber"] ?? "")).GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            BitmapSource newSource = BitmapHelper.ToBitmapSource(barcodeWriter.Write(Convert.ToString(dt.Rows[0]["LogisticsNumber"] ?? "")));
             image.Source = newSource;
 
 
@@ -104,7 +105,7 @@ namespace DalnoRio
             BarcodeWriter barcodeWriter1 = new BarcodeWriter();
             barcodeWriter1.Format = ZXing.BarcodeFormat.CODE_128;
             barcodeWriter1.Options = options;
-            BitmapSource newSource1 = Imaging.CreateBitmapSourceFromHBitmap(barcodeWriter1.Write(Convert.ToString(dt.Rows[0]["LogisticsNumber"] ?? "")).GetHbitmap(), IntPtr.Zero, System.Windows.Int32Rect.Empty, BitmapSizeOptions.FromEmptyOptions());
+            BitmapSource newSource1 = BitmapHelper.ToBitmapSource(barcodeWriter1.Write(Convert.ToString(dt.Rows[0]["LogisticsNumber"] ?? "")));
             image2.Source = newSource1;
 
 

@@ -8,6 +8,7 @@ using System.Windows.Interop;
 using ZXing.Common;
 using System.Drawing.Printing;
 using System.Printing;
+using DalnoRio.helper;
 
 namespace DalnoRio
 {
@@ -39,9 +40,7 @@ namespace DalnoRio
             };
 
             System.Windows.Media.Imaging.BitmapSource bImage =
-            System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(writer1.Write(Convert.ToString(logisticsNumber)).GetHbitmap(),
-          IntPtr.Zero, System.Windows.Int32Rect.Empty,
-          System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+            BitmapHelper.ToBitmapSource(writer1.Write(Convert.ToString(logisticsNumber)));
 
             image.Source = bImage;
 

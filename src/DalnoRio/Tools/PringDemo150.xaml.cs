@@ -9,6 +9,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Media.Imaging;
 using ZXing;
 using ZXing.Common;
+using DalnoRio.helper;
 
 namespace DalnoRio
 {
@@ -103,9 +104,7 @@ namespace DalnoRio
             };
 
             System.Windows.Media.Imaging.BitmapSource bImage =
-            System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(writer1.Write(Convert.ToString(ds.Tables[0].Rows[0]["LogisticsNumber"])).GetHbitmap(),
-          IntPtr.Zero, System.Windows.Int32Rect.Empty,
-          System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+            BitmapHelper.ToBitmapSource(writer1.Write(Convert.ToString(ds.Tables[0].Rows[0]["LogisticsNumber"])));
 
             image.Source = bImage;
 
@@ -117,9 +116,7 @@ namespace DalnoRio
             };
 
             System.Windows.Media.Imaging.BitmapSource bImage2 =
-            System.Windows.Interop.Imaging.CreateBitmapSourceFromHBitmap(writer2.Write(Convert.ToString(ds.Tables[0].Rows[0]["LogisticsNumber"])).GetHbitmap(),
-          IntPtr.Zero, System.Windows.Int32Rect.Empty,
-          System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+            BitmapHelper.ToBitmapSource(writer2.Write(Convert.ToString(ds.Tables[0].Rows[0]["LogisticsNumber"])));
             image2.Source = bImage2;
             img_qr.Source = new BitmapImage(new Uri(@"\Resources\Image\img_zto150_qr.png", UriKind.RelativeOrAbsolute));
 
