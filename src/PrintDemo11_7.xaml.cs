@@ -16,7 +16,7 @@ using DalnoRio.helper;
 namespace DalnoRio
 {
     /// <summary>
-    /// MainWindow11_7.xaml 的交互逻辑
+    /// PrintDemo11_7.xaml 的交互逻辑
     /// </summary>
     public partial class PrintDemo11_7 : Window
     {
