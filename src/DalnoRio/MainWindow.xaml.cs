@@ -291,8 +291,8 @@ namespace DalnoRio
                     return;
                 }
 
-                HTTClient httClient = new HTTClient();
-                HTTPtint httPtint = new HTTPtint();
+                HttpClient httpClient = new HttpClient();
+                HttpPrint httpPrint = new HttpPrint();
                 printTypeFlagSTR = System.Configuration.ConfigurationSettings.AppSettings["printTypeFlag"];
                 needSfUrl= false;
                 updateSfUrlflag();
@@ -311,7 +311,7 @@ namespace DalnoRio
                         return;
                     }
 
-                    rtnXml = httClient.ModeClient((System.Configuration.ConfigurationSettings.AppSettings["getTotalCodeDataUrl"]), codexml);
+                    rtnXml = httpClient.ModeClient((System.Configuration.ConfigurationSettings.AppSettings["getTotalCodeDataUrl"]), codexml);
 
                     logisticsArr = getLogsicsNumberStr(rtnXml);
 
@@ -366,8 +366,8 @@ namespace DalnoRio
             BackgroundWorker worker = sender as BackgroundWorker;
 
             //实例化HttpClient和HttpPrint两个类
-            HTTClient httClient = new HTTClient();
-            HTTPtint httPtint = new HTTPtint();
+            HttpClient httpClient = new HttpClient();
+            HttpPrint httpPrint = new HttpPrint();
 
 
             //打印进度初始化
@@ -394,7 +394,7 @@ namespace DalnoRio
                 if (checkRBDemo != 21 && checkRBDemo != 22)
                 {
                     // 根据运单号获取打印数据
-                    rtnXml = httClient.ModeClient(System.Configuration.ConfigurationSettings.AppSettings["getWmsOutstoreUrl"], codexml);
+                    rtnXml = httpClient.ModeClient(System.Configuration.ConfigurationSettings.AppSettings["getWmsOutstoreUrl"], codexml);
 
                     XmlDocument xml = new XmlDocument();
                     xml.LoadXml(rtnXml);
@@ -456,11 +456,11 @@ namespace DalnoRio
                                 }
                             }
 
-                            flag = httPtint.printBYOut(ds1, checkRBDemo, checkRBimage);
+                            flag = httpPrint.printBYOut(ds1, checkRBDemo, checkRBimage);
                         }
                         else
                         {
-                            flag = httPtint.printBYOut(ds1, checkRBDemo, checkRBimage);
+                            flag = httpPrint.printBYOut(ds1, checkRBDemo, checkRBimage);
                         }
 
                         if (flag)
@@ -478,7 +478,7 @@ namespace DalnoRio
                 else
                 {
                     // 调用出口打印获取数据接口
-                    rtnXml = httClient.ExportClient(System.Configuration.ConfigurationSettings.AppSettings["exportGetOrderPrintPdfUrl"], logisticsNumberStr, "logistics_number");
+                    rtnXml = httpClient.ExportClient(System.Configuration.ConfigurationSettings.AppSettings["exportGetOrderPrintPdfUrl"], logisticsNumberStr, "logistics_number");
 
                     XmlDocument xml = new XmlDocument();
                     xml.LoadXml(rtnXml);

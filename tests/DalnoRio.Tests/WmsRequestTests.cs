@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Net;
-using System.Net.Http;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -43,7 +42,7 @@ namespace DalnoRio.Tests
     public class WmsRequestTests : IClassFixture<WmsServerFixture>
     {
         private readonly string baseUrl;
-        private readonly HTTClient httClient = new HTTClient();
+        private readonly HttpClient httpClient = new HttpClient();
 
         public WmsRequestTests(WmsServerFixture fixture)
         {
@@ -83,7 +82,7 @@ namespace DalnoRio.Tests
         private XmlDocument modeClient(string path, string codeNumber, string codeType)
         {
             XmlDocument xml = new XmlDocument();
-            xml.LoadXml(httClient.ModeClient(baseUrl + path, getlogistNumberXml(codeNumber, codeType)));
+            xml.LoadXml(httpClient.ModeClient(baseUrl + path, getlogistNumberXml(codeNumber, codeType)));
             return xml;
         }
 
@@ -140,16 +139,16 @@ namespace DalnoRio.Tests
         public async Task ExportBatchGivesOnePdfPagePerWaybillAndFForUnknown()
         {
             XmlDocument xml = new XmlDocument();
-            xml.LoadXml(httClient.ExportClient(baseUrl + "/export/getOrderPrintPdf", "73100000000001,SF1400000000003", "logistics_number"));
+            xml.LoadXml(httpClient.ExportClient(baseUrl + "/export/getOrderPrintPdf", "73100000000001,SF1400000000003", "logistics_number"));
 
             Assert.Equal("T", xml.SelectSingleNode("Message/Result").InnerText);
-            string pdf = await new HttpClient().GetStringAsync(xml.SelectSingleNode("Message/Pdf").InnerText);
+            string pdf = await new System.Net.Http.HttpClient().GetStringAsync(xml.SelectSingleNode("Message/Pdf").InnerText);
             Assert.StartsWith("%PDF", pdf);
             Assert.Equal(2, Regex.Matches(pdf, @"/Type /Page\b").Count);
             Assert.Contains("(73100000000001) Tj", pdf);
             Assert.True(pdf.IndexOf("(73100000000001) Tj") < pdf.IndexOf("(SF1400000000003) Tj"));
 
-            xml.LoadXml(httClient.ExportClient(baseUrl + "/export/getOrderPrintPdf", "73100000000001,NO0000000000", "logistics_number"));
+            xml.LoadXml(httpClient.ExportClient(baseUrl + "/export/getOrderPrintPdf", "73100000000001,NO0000000000", "logistics_number"));
             Assert.Equal("F", xml.SelectSingleNode("Message/Result").InnerText);
             Assert.Contains("NO0000000000", xml.SelectSingleNode("Message/ResultMsg").InnerText);
         }

@@ -7,7 +7,7 @@ namespace DalnoRio.helper
     /// <summary>
     /// 访问仓库(WMS)接口的HTTP客户端
     /// </summary>
-    public class HTTClient
+    public class HttpClient
     {
         //以XML为请求体发起POST请求,返回接口返回的XML
         public string ModeClient(string url, string xml)

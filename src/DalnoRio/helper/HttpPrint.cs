@@ -7,7 +7,7 @@ namespace DalnoRio.helper
     /// <summary>
     /// 按所选模板打印订单
     /// </summary>
-    public class HTTPtint
+    public class HttpPrint
     {
         //ds.Tables[0]为订单,ds.Tables[1]为订单明细;按checkRBDemo选择模板窗体,窗体在构造时打印
         public bool printBYOut(DataSet ds, int checkRBDemo, int checkRBimage)
