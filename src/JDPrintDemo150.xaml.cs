@@ -37,7 +37,7 @@ namespace DalnoRio
             txt_shiptoname_Copy.Text = Convert.ToString(dt.Rows[0]["ReceiverName"] ?? "");
 
             txt_province.Text = Convert.ToString(dt.Rows[0]["Province"] ?? "") + Convert.ToString(dt.Rows[0]["City"] ?? "") + Convert.ToString(dt.Rows[0]["District"] ?? "");
-            txt_shiptoaddr.Text = Convert.ToString(dt.Rows[0]["ReceiverAddress"] ?? ""); ;
+            txt_shiptoaddr.Text = Convert.ToString(dt.Rows[0]["ReceiverAddress"] ?? "");
             if (txt_shiptoaddr.Text.Contains(txt_province.Text))
             {
                 txt_shiptoaddr.Text = txt_shiptoaddr.Text.Replace(txt_province.Text, "");

@@ -9,7 +9,6 @@ using System.Windows.Controls;
 using System.Windows.Interop;
 using System.Windows.Media.Imaging;
 using System.Printing;
-using System.Printing;
 using System.Drawing.Printing;
 using ZXing.Common;
 using ZXing;

@@ -91,7 +91,7 @@ namespace DalnoRio
             printDialog.PrintQueue = pq;
             PrinterSettings ps = new PrinterSettings();
             printDialog.PrintTicket.PageOrientation = PageOrientation.Portrait;//纵向
-            printDialog.PrintTicket.PageMediaSize = new PageMediaSize(double.Parse("378") * 1, double.Parse("688") * 1);
+            printDialog.PrintTicket.PageMediaSize = new PageMediaSize(378, 688);
             var visual = new Size(380, 688);
             printArea.Measure(visual);
             printArea.Arrange(new Rect(1, 1, visual.Width, visual.Height));

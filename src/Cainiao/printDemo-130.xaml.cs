@@ -79,7 +79,7 @@ namespace DalnoRio
 
             }
 
-            if (Convert.ToInt16(dt.Rows[0]["IsInsure"] ?? null) == 1 && MainWindow.isInsure)
+            if (Convert.ToInt16(dt.Rows[0]["IsInsure"]) == 1 && MainWindow.isInsure)
             {
                 imgIsInsure.Visibility = System.Windows.Visibility.Visible;               
             }
@@ -110,7 +110,7 @@ namespace DalnoRio
             barcodeWriter.Format = ZXing.BarcodeFormat.CODE_128;
             barcodeWriter.Options = options;
             var bmp2 = barcodeWriter.Write(Convert.ToString(dt.Rows[0]["LogisticsNumber"] ?? ""));//生成条形码图片
-            bmp2.SetResolution((float)((int)this.image.Width*200), (float)((int)this.image.Height*200));
+            bmp2.SetResolution((int)this.image.Width * 200, (int)this.image.Height * 200);
             BitmapSource source = BitmapHelper.ToBitmapSource(bmp2);
              
             this.image.Source = source;
@@ -127,7 +127,7 @@ namespace DalnoRio
             barcodeWriter2.Format = ZXing.BarcodeFormat.CODE_128;
             barcodeWriter2.Options = options;
             var bmp1 = barcodeWriter2.Write(Convert.ToString(dt.Rows[0]["LogisticsNumber"] ?? ""));//再生成一份条码
-            bmp1.SetResolution((float)((int)this.image2.Width * 200), (float)((int)this.image2.Height * 200));
+            bmp1.SetResolution((int)this.image2.Width * 200, (int)this.image2.Height * 200);
             BitmapSource source2 = BitmapHelper.ToBitmapSource(bmp1);
              
             this.image2.Source = source2;
@@ -141,7 +141,7 @@ namespace DalnoRio
             printDialog.PrintQueue = pq;
             PrinterSettings ps = new PrinterSettings();
             printDialog.PrintTicket.PageOrientation = PageOrientation.Portrait;//纵向
-            printDialog.PrintTicket.PageMediaSize = new PageMediaSize(double.Parse("290") * 1, double.Parse("497") * 1);
+            printDialog.PrintTicket.PageMediaSize = new PageMediaSize(290, 497);
             var visual = new System.Windows.Size(290, 497);
             printArea.Measure(visual);
             printArea.Arrange(new Rect(1, 1, visual.Width, visual.Height));

@@ -311,7 +311,7 @@ namespace DalnoRio
                         return;
                     }
 
-                    rtnXml = httpClient.ModeClient((System.Configuration.ConfigurationSettings.AppSettings["getTotalCodeDataUrl"]), codexml);
+                    rtnXml = httpClient.ModeClient(System.Configuration.ConfigurationSettings.AppSettings["getTotalCodeDataUrl"], codexml);
 
                     logisticsArr = getLogsicsNumberStr(rtnXml);
 
@@ -538,7 +538,7 @@ namespace DalnoRio
             {
                 System.Windows.MessageBox.Show("打印失败：" + args.Error.Message, "消息");
             }
-            else if (!(bool)args.Cancelled)
+            else if (!args.Cancelled)
             {
                 System.Windows.MessageBox.Show("打印操作完毕", "消息");
             }

@@ -75,7 +75,7 @@ namespace DalnoRio
             txtSendadd.Text = Convert.ToString(SendStr[2] ?? "");
             txtSendadd_2.Text = Convert.ToString(SendStr[2] ?? "");
             txtSendOut.Text = Convert.ToString(SendStr[3] ?? "");
-            if (Convert.ToInt16(dt.Rows[0]["IsInsure"] ?? null) == 1 && MainWindow.isInsure)
+            if (Convert.ToInt16(dt.Rows[0]["IsInsure"]) == 1 && MainWindow.isInsure)
             {
                 imgIsInsure.Visibility = Visibility.Visible;
             }
