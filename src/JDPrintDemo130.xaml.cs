@@ -89,9 +89,7 @@ namespace DalnoRio
 
             ZXing.Common.EncodingOptions options = null;
 
-            int x = 0;
-
-            x = (int)this.image.Width;
+            int x = (int)this.image.Width;
 
             options = new ZXing.Common.EncodingOptions { Width = x + 180, Height = (int)this.image.Height, Margin = 0 };
             //创建条码写入对象
@@ -137,7 +135,6 @@ namespace DalnoRio
 
             PrintQueue queue = new LocalPrintServer().GetPrintQueues().FirstOrDefault(p => p.Name == sDefault);
             pDialog.PrintQueue = queue;
-            System.Drawing.Printing.PrinterSettings aa = new System.Drawing.Printing.PrinterSettings();
             pDialog.PrintTicket.PageOrientation = PageOrientation.Portrait;
             pDialog.PrintTicket.PageMediaSize = new PageMediaSize(290, 497);
             System.Windows.Size size = new System.Windows.Size(290, 497);

@@ -92,9 +92,7 @@ namespace DalnoRio
 
             ZXing.Common.EncodingOptions options = null;
 
-            int x = 0;
-
-            x = (int)this.image.Width;
+            int x = (int)this.image.Width;
 
             options = new ZXing.Common.EncodingOptions { Width = x, Height = (int)this.image.Height };
             //创建条码写入对象
@@ -133,7 +131,6 @@ namespace DalnoRio
             PrintQueue queue = new LocalPrintServer().GetPrintQueues().FirstOrDefault(p => p.Name == sDefault);
             pDialog.PrintQueue = queue;
 
-            System.Drawing.Printing.PrinterSettings aa = new System.Drawing.Printing.PrinterSettings();
             pDialog.PrintTicket.PageOrientation = PageOrientation.Portrait;
             PageMediaSize A4 = new PageMediaSize(378, 575);
             pDialog.PrintTicket.PageMediaSize = A4;

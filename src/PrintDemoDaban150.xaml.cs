@@ -202,8 +202,6 @@ namespace DalnoRio
 
             PrintDialog.PrintQueue = pq;
 
-            PrinterSettings ss = new PrinterSettings();
-
             PrintDialog.PrintTicket.PageOrientation = System.Printing.PageOrientation.Portrait;
 
             PrintDialog.PrintTicket.PageMediaSize = new System.Printing.PageMediaSize(378, 575);

@@ -89,7 +89,6 @@ namespace DalnoRio
             String sDefault = pd.PrinterSettings.PrinterName;
             PrintQueue pq = new LocalPrintServer().GetPrintQueues().FirstOrDefault(p => p.Name == sDefault);
             printDialog.PrintQueue = pq;
-            PrinterSettings ps = new PrinterSettings();
             printDialog.PrintTicket.PageOrientation = PageOrientation.Portrait;//纵向
             printDialog.PrintTicket.PageMediaSize = new PageMediaSize(378, 688);
             var visual = new Size(380, 688);

@@ -139,7 +139,6 @@ namespace DalnoRio
             String sDefault = pd.PrinterSettings.PrinterName;
             PrintQueue pq = new LocalPrintServer().GetPrintQueues().FirstOrDefault(p => p.Name == sDefault);
             printDialog.PrintQueue = pq;
-            PrinterSettings ps = new PrinterSettings();
             printDialog.PrintTicket.PageOrientation = PageOrientation.Portrait;//纵向
             printDialog.PrintTicket.PageMediaSize = new PageMediaSize(290, 497);
             var visual = new System.Windows.Size(290, 497);

@@ -292,7 +292,6 @@ namespace DalnoRio
                 }
 
                 HttpClient httpClient = new HttpClient();
-                HttpPrint httpPrint = new HttpPrint();
                 printTypeFlagSTR = System.Configuration.ConfigurationSettings.AppSettings["printTypeFlag"];
                 needSfUrl= false;
                 updateSfUrlflag();
@@ -548,10 +547,6 @@ namespace DalnoRio
         //解析API返回的总运单XML
         private ArrayList getLogsicsNumberStr(string xmlStr)
         {
-            DataSet ds = new DataSet();
-            DataTable dt = new DataTable();
-            DataTable dts = new DataTable();
-
             ArrayList logsticslist = new ArrayList();
             string tempstr = "";
             //公共XML解析类，公用success为true获取XML，false错误消息，成功1或失败0
@@ -560,9 +555,6 @@ namespace DalnoRio
 
             if (doc.SelectSingleNode("logisticsResponse/success").InnerText == "false")
             {
-                DataTable dtf = new DataTable();
-                dtf.Columns.Add("falseResult");
-                DataRow dr = dtf.NewRow();
                 //未查到总运单时返回空集合,由调用方提示
                 return logsticslist;
             }
@@ -1860,7 +1852,6 @@ namespace DalnoRio
             if (IsValidJson(datastring) )
             {
                 SfURLResponse post = JsonConvert.DeserializeObject<SfURLResponse>(datastring);
-                int code = post.code;
                 string msg = post.message;
                 sr.Close();
                 result.Close();

@@ -107,8 +107,6 @@ namespace DalnoRio
             PrintQueue queue = new LocalPrintServer().GetPrintQueues().FirstOrDefault(p => p.Name == sDefault);
             printDialog.PrintQueue = queue;
            
-            System.Drawing.Printing.PrinterSettings ps = new System.Drawing.Printing.PrinterSettings();
-
             printDialog.PrintTicket.PageOrientation = PageOrientation.Portrait;
             printDialog.PrintTicket.PageMediaSize = new PageMediaSize(381, 575);
 

@@ -111,8 +111,6 @@ namespace DalnoRio
             PrintQueue queue = new LocalPrintServer().GetPrintQueues().FirstOrDefault(p => p.Name == sDefault);
             printDialog.PrintQueue = queue;
           
-            System.Drawing.Printing.PrinterSettings ps = new System.Drawing.Printing.PrinterSettings();
-
             printDialog.PrintTicket.PageOrientation = PageOrientation.Portrait;
             printDialog.PrintTicket.PageMediaSize = new PageMediaSize(378, 688);
             System.Windows.Size sz = new System.Windows.Size(381, 688);

@@ -119,7 +119,6 @@ namespace DalnoRio
 
 
 
-            PrinterSettings printerSettings = new PrinterSettings();
             printDialog.PrintTicket.PageOrientation = PageOrientation.Portrait;
             printDialog.PrintTicket.PageMediaSize = new PageMediaSize(470, 290);
             System.Windows.Size pageSize = new System.Windows.Size(470, 290);

@@ -27,9 +27,7 @@ namespace DalnoRio
         {
             EncodingOptions options1 = null;
             
-            var w = 0;
-
-            w = (int)image.Width;
+            var w = (int)image.Width;
 
             options1 = new EncodingOptions { Width = w, Height = (int)image.Height, };
 
@@ -50,8 +48,6 @@ namespace DalnoRio
             string sDefault = prnDoc.PrinterSettings.PrinterName;
             var pq = new LocalPrintServer().GetPrintQueues().FirstOrDefault(p => p.Name == sDefault);
             pd.PrintQueue = pq;
-
-            PrinterSettings printSet = new PrinterSettings();
 
             pd.PrintTicket.PageOrientation = PageOrientation.Portrait;
             pd.PrintTicket.PageMediaSize = new PageMediaSize(230, 150);

@@ -126,8 +126,6 @@ namespace DalnoRio
             var pq = new LocalPrintServer().GetPrintQueues().FirstOrDefault(p => p.Name == sDefault);
             pd.PrintQueue = pq;
 
-            PrinterSettings printSet = new PrinterSettings();
-
             pd.PrintTicket.PageOrientation = PageOrientation.Portrait;
             pd.PrintTicket.PageMediaSize = new PageMediaSize(378, 575);
 
