@@ -59,11 +59,11 @@ namespace DalnoRio
             txt_datenow.Text = DateTime.Now.ToString("yyyy-MM-dd");
             txt_datenow2.Text = DateTime.Now.ToString("yyyy-MM-dd");
 
-            var arrys = dt.Rows[0]["DealerShopName"].ToString().Split(';');
+            var sendInfo = dt.Rows[0]["DealerShopName"].ToString().Split(';');
 
-            txt_sendname.Text = Convert.ToString(arrys[3] ?? "");
-            txt_sendphone.Text = Convert.ToString(arrys[1] ?? "");
-            txtSendadd.Text = Convert.ToString(arrys[2] ?? "");
+            txt_sendname.Text = Convert.ToString(sendInfo[3] ?? "");
+            txt_sendphone.Text = Convert.ToString(sendInfo[1] ?? "");
+            txtSendadd.Text = Convert.ToString(sendInfo[2] ?? "");
 
 
             txt_ordercode.Text = "商家订单号：" + Convert.ToString(dt.Rows[0]["OutstoreCode"] ?? "");
@@ -132,8 +132,8 @@ namespace DalnoRio
             pDialog.PrintQueue = queue;
 
             pDialog.PrintTicket.PageOrientation = PageOrientation.Portrait;
-            PageMediaSize A4 = new PageMediaSize(378, 575);
-            pDialog.PrintTicket.PageMediaSize = A4;
+            PageMediaSize mediaSize = new PageMediaSize(378, 575);
+            pDialog.PrintTicket.PageMediaSize = mediaSize;
             System.Windows.Size size = new System.Windows.Size(380, 575);
 
 

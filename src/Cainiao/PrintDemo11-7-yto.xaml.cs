@@ -91,9 +91,9 @@ namespace DalnoRio
             printDialog.PrintQueue = pq;
             printDialog.PrintTicket.PageOrientation = PageOrientation.Portrait;//纵向
             printDialog.PrintTicket.PageMediaSize = new PageMediaSize(378, 688);
-            var visual = new Size(380, 688);
-            printArea.Measure(visual);
-            printArea.Arrange(new Rect(1, 1, visual.Width, visual.Height));
+            var pageSize = new Size(380, 688);
+            printArea.Measure(pageSize);
+            printArea.Arrange(new Rect(1, 1, pageSize.Width, pageSize.Height));
             printDialog.PrintVisual(printArea, "测试");
         }
     }

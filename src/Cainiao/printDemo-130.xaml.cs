@@ -141,9 +141,9 @@ namespace DalnoRio
             printDialog.PrintQueue = pq;
             printDialog.PrintTicket.PageOrientation = PageOrientation.Portrait;//纵向
             printDialog.PrintTicket.PageMediaSize = new PageMediaSize(290, 497);
-            var visual = new System.Windows.Size(290, 497);
-            printArea.Measure(visual);
-            printArea.Arrange(new Rect(1, 1, visual.Width, visual.Height));
+            var pageSize = new System.Windows.Size(290, 497);
+            printArea.Measure(pageSize);
+            printArea.Arrange(new Rect(1, 1, pageSize.Width, pageSize.Height));
             printDialog.PrintVisual(printArea, "测试");
         }
     }

@@ -327,9 +327,9 @@ namespace DalnoRio
                     string barCodeText = txt_barCode.Text.Trim().Replace('，', ',');
                     string[] logsticsstr = barCodeText.Split(',');
                     string tmpstr = "";
-                    foreach (string aa in logsticsstr)
+                    foreach (string logisticsNumber in logsticsstr)
                     {
-                        tmpstr += aa + ",";
+                        tmpstr += logisticsNumber + ",";
                         i = i + 1;
                         j = j + 1;
                         if (i == 5)

@@ -45,9 +45,9 @@ namespace DalnoRio
             txt_order_no.Text = "订单号：" + Convert.ToString(ds.Tables[0].Rows[0]["OutstoreCode"] ?? "");
             if (ds.Tables[1].Rows[0]["ProName"].ToString() != null && ds.Tables[1].Rows[0]["ProName"].ToString() != "")
             {
-                foreach (DataRow rwo in ds.Tables[1].Rows)
+                foreach (DataRow row in ds.Tables[1].Rows)
                 {
-                    string con = rwo["ProName"].ToString() + "*" + rwo["OutNumber"].ToString();
+                    string con = row["ProName"].ToString() + "*" + row["OutNumber"].ToString();
 
                     listBox.Items.Add(con);
                 }
